@@ -28,6 +28,7 @@ public class LevelDoneAds : MonoBehaviour
         if (AdsManager.myScript)
         {
             AdsManager.myScript.Push_LB(GameFramework.GameStructure.GameManager.Instance.Player.Coins);
+            AdsManager.myScript.LevelCompAd(GameFramework.GameStructure.Levels.LevelManager.Instance.Level.Number);
         }
 
         // The win counter only goes up while below 50, so it stops at 50. A missing key reads as
@@ -52,7 +53,6 @@ public class LevelDoneAds : MonoBehaviour
         if (AdsManager.myScript)
         {
             AdsManager.myScript.Push_LB(GameFramework.GameStructure.GameManager.Instance.Player.Coins);
-            AdsManager.myScript.LevelCompAd(GameFramework.GameStructure.Levels.LevelManager.Instance.Level.Number);
         }
 
         ShowAdLevelLose();

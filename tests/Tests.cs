@@ -44,14 +44,14 @@ public class Tests
     [Fact]
     public void LevelWon()
     {
-        AssertInOrder(Run("level 3", "coins 120", "win"), "Push_LB 120", "HideBanner", "ShowInterstitialAds");
+        AssertInOrder(Run("level 3", "coins 120", "win"), "Push_LB 120", "LevelCompAd 3", "HideBanner", "ShowInterstitialAds");
         Assert.Equal(1, PlayerPrefs.GetInt("RateUs"));
     }
 
     [Fact]
     public void LevelLost()
     {
-        AssertInOrder(Run("level 3", "coins 120", "lose"), "Push_LB 120", "LevelCompAd 3", "ShowInterstitialAds", "LevelFailAd 3");
+        AssertInOrder(Run("level 3", "coins 120", "lose"), "Push_LB 120", "ShowInterstitialAds", "LevelFailAd 3");
     }
 
     [Fact]
